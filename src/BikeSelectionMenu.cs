@@ -193,6 +193,7 @@ public class BikeSelectionMenu : MonoBehaviour
 				ConfirmationBuyPanel.SetActive (false);
 			} else {
 				NoCashPanel.SetActive (true);
+				return;
 			}
 		} else if (BikeID == 2) {
 			if (DataCentre.TotalCash >= Bike3Price) {
@@ -203,6 +204,7 @@ public class BikeSelectionMenu : MonoBehaviour
 				ConfirmationBuyPanel.SetActive (false);
 			} else {
 				NoCashPanel.SetActive (true);
+				return;
 			}
 		} else if (BikeID == 3) {
 			if (DataCentre.TotalCash >= Bike4Price) {
@@ -213,6 +215,7 @@ public class BikeSelectionMenu : MonoBehaviour
 				ConfirmationBuyPanel.SetActive (false);
 			} else {
 				NoCashPanel.SetActive (true);
+				return;
 			}
 		} 
 		prices [BikeID - 1].SetActive (false);

@@ -271,6 +271,7 @@ public class GameManager : MonoBehaviour {
 	public void GameOver(){
 		ADDS.instance.GAFail ();
 		GameOverPanel.SetActive(true);
+		ShowUpdateCarPanel ();
 	}
 
 	public void LevelCompleted()
