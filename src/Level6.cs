@@ -108,12 +108,12 @@ public class Level6 : MonoBehaviour
         }
     void FixedUpdate()
     {
-        // isStarted is never cleared. While the timer stays at 1 or less, every physics step
-        // re-activates the bomb and schedules another del.
+        // isStarted is cleared, so the bomb and del are scheduled once.
         if (Level_Timer.TempTimer <= 1)
         {
             if (isStarted)
             {
+                isStarted = false;
                 timer.SetActive(false);
                 // Setting this stops the health check from scheduling its own Failed.
                 isLevelFailed = true;
