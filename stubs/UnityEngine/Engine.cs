@@ -87,6 +87,8 @@ namespace UnityEngine
             var go = new GameObject(parent == null ? source.name + "(Clone)" : source.name) { tag = source.tag };
             go.SetActive(source.activeSelf);
             go.transform.parent = parent;
+            go.transform.position = source.transform.position;
+            go.transform.rotation = source.transform.rotation;
             foreach (Component c in source.components.Skip(1))
             {
                 var copy = (Component)c.Copy();

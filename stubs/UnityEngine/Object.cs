@@ -21,7 +21,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !Dead(o); }
         public override bool Equals(object o) { return o is Object other ? this == other : o == null && destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
 
         internal Object Copy() { return (Object)MemberwiseClone(); }
 
@@ -33,9 +32,12 @@ namespace UnityEngine
         {
             GameObject source = original is Component c ? c.gameObject : original as GameObject;
             GameObject copy = null;
-            Engine.Build(() => copy = Engine.Clone(source, null));
-            copy.transform.position = position;
-            copy.transform.rotation = rotation;
+            Engine.Build(() =>
+            {
+                copy = Engine.Clone(source, null);
+                copy.transform.position = position;
+                copy.transform.rotation = rotation;
+            });
             return original is Component ? (T)(Object)copy.components[source.components.IndexOf((Component)(Object)original)] : (T)(Object)copy;
         }
 
