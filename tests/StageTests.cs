@@ -179,6 +179,7 @@ public class StageTests : GameTest
     public void Stages7To9WinAtTotalAndLoseAtNoHealth()
     {
         Stage(7);
+        Obj("controls").GetComponent<Canvas>().enabled = false;
         Do("wait 2");
         Assert.True(On("panel"));
         Assert.Equal("Level 7: defeat the enemies", Text("Mission"));
