@@ -17,6 +17,7 @@ public static class Program
         Host.Run(0.02f);
         for (string line; (line = Console.ReadLine()) != null;)
             if (line.Trim().Length > 0) Run(line.Trim());
+        PlayerPrefs.Save();
     }
 
     public static void Run(string command)

@@ -141,18 +141,10 @@ namespace UnityEngine
         public static string GetString(string key) { return Values.TryGetValue(key, out string v) ? v : ""; }
         public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
 
-        public static void SetString(string key, string value)
-        {
-            Values[key] = value;
-            Save();
-        }
+        public static void SetString(string key, string value) { Values[key] = value; }
+        public static void DeleteAll() { Values.Clear(); }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
-
+        // Writes the file; the host saves too when the program ends, as Unity does on quit.
         public static void Save() { File.WriteAllLines(FileName, Values.Select(p => p.Key + "\t" + p.Value)); }
     }
 
