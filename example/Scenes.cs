@@ -89,7 +89,7 @@ public static class Scenes
         shared["land"] = land;
         shared["air"] = air;
         hero.AddComponent<BoxCollider>();
-        hero.AddComponent<Rigidbody>().useGravity = false;
+        hero.AddComponent<Rigidbody>();
         var flight = hero.AddComponent<udiudijawan>();
         flight.var = 0.5f;
 

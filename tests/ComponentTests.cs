@@ -164,6 +164,10 @@ public class ComponentTests : GameTest
 
         Do("udiudijawan.nofly", "wait 0.02");
         Assert.Equal(RigidbodyConstraints.FreezeRotation, hero.GetComponent<Rigidbody>().constraints);
+        Do("wait 1");
+        Assert.InRange(hero.transform.position.y, 0.1f, top - 1);
+        Do("wait 2");
+        Assert.Equal(0, hero.transform.position.y);
         Assert.False(flight.air.enabled || flight.land.enabled);
         Do("on modelInarm", "udiudijawan.nofly");
         Assert.True(flight.land.enabled);

@@ -1,6 +1,8 @@
 // Stand-in for Unity: the built-in components and assets that the scripts use. There is no
-// renderer, sound device or physics solver: a Rigidbody moves by its velocity, a collider is a box
-// around its object's position, and the camera looks along +z, one screen pixel to one world unit.
+// renderer, sound device or physics solver: a Rigidbody moves by its velocity, holds no velocity
+// along a frozen axis and, while useGravity is on, falls at Unity's default gravity until it rests
+// on the ground plane y = 0; a collider is a box around its object's position, and the camera looks
+// along +z, one screen pixel to one world unit.
 using System.Linq;
 
 namespace UnityEngine
@@ -50,10 +52,12 @@ namespace UnityEngine
 
         void FixedUpdate()
         {
-            Vector3 p = transform.position, step = velocity * Time.deltaTime;
-            if ((constraints & RigidbodyConstraints.FreezePositionX) == 0) p.x += step.x;
-            if ((constraints & RigidbodyConstraints.FreezePositionY) == 0) p.y += step.y;
-            if ((constraints & RigidbodyConstraints.FreezePositionZ) == 0) p.z += step.z;
+            if (useGravity) velocity.y -= 9.81f * Time.deltaTime;
+            if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) velocity.x = 0;
+            if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) velocity.y = 0;
+            if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) velocity.z = 0;
+            Vector3 p = transform.position + velocity * Time.deltaTime;
+            if (useGravity && p.y < 0) { p.y = 0; velocity.y = 0; }
             transform.position = p;
         }
     }
