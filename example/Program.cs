@@ -22,13 +22,13 @@ public static class Program
 
     public static void Run(string command)
     {
-        string scene = Application.loadedLevelName;
-        var active = Host.Objects.ToDictionary(o => o, o => o.activeSelf);
+        int loads = Host.Loads;
+        var active = Host.Objects.ToDictionary(o => o, Shown);
         var texts = Host.Objects.Select(o => o.GetComponent<Text>()).Where(t => t != null).ToDictionary(t => t, t => t.text);
         try { Do(command); }
         catch (Exception e) { Console.WriteLine("error: " + (e.InnerException ?? e).Message); }
-        if (Application.loadedLevelName != scene) Console.WriteLine("scene " + Application.loadedLevelName);
-        foreach (var pair in active) if (pair.Key && pair.Key.activeSelf != pair.Value) Console.WriteLine((pair.Value ? "off " : "on ") + pair.Key.name);
+        if (Host.Loads != loads) Console.WriteLine("scene " + Application.loadedLevelName);
+        foreach (var pair in active) if (pair.Key && Shown(pair.Key) != pair.Value) Console.WriteLine((pair.Value ? "off " : "on ") + pair.Key.name);
         foreach (var pair in texts) if (pair.Key && pair.Key.text != pair.Value) Console.WriteLine(pair.Key.name + ": " + pair.Key.text);
     }
 
@@ -42,7 +42,13 @@ public static class Program
             case "wait": Host.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
             case "on": case "off": Find(arg).SetActive(words[0] == "on"); break;
             case "health": hero.GetComponent<vThirdPersonController>().currentHealth = float.Parse(arg, CultureInfo.InvariantCulture); break;
-            case "enter": Find(arg).SendMessage("OnTriggerEnter", hero.GetComponent<Collider>()); break;
+            case "enter":
+                // As in Unity, only an active object with an enabled collider raises its trigger.
+                GameObject target = Find(arg);
+                Collider trigger = target.GetComponent<Collider>();
+                if (target.activeInHierarchy && trigger != null && trigger.enabled) target.SendMessage("OnTriggerEnter", hero.GetComponent<Collider>());
+                else Console.WriteLine("nothing entered: " + arg + " is off or has no enabled collider");
+                break;
             default:
                 // A public method of the active script of that type, as a UI button calls it.
                 string[] call = command.Split('.');
@@ -53,10 +59,17 @@ public static class Program
         }
     }
 
-    // The object of that name, one whose parent is switched on first.
+    // The object of that name, one whose parent is switched on first, then one switched on.
     public static GameObject Find(string name)
     {
-        return Host.Objects.Where(o => o.name == name).OrderBy(o => o.transform.parent != null && !o.transform.parent.gameObject.activeInHierarchy).FirstOrDefault()
+        return Host.Objects.Where(o => o.name == name).OrderBy(o => o.transform.parent != null && !o.transform.parent.gameObject.activeInHierarchy).ThenBy(o => !o.activeSelf).FirstOrDefault()
             ?? throw new ArgumentException("no object " + name);
+    }
+
+    // Shown: switched on, with its Canvas, if it has one, enabled.
+    static bool Shown(GameObject o)
+    {
+        Canvas canvas = o.GetComponent<Canvas>();
+        return o.activeSelf && (canvas == null || canvas.enabled);
     }
 }

@@ -134,6 +134,7 @@ public static class Scenes
 
         Type[] scripts = { typeof(Level1), typeof(Level2), typeof(Level3), typeof(Level4), typeof(Level5), typeof(Level6), typeof(Level7), typeof(Level7), typeof(Level7), typeof(Level10) };
         var stages = new GameObject[10];
+        var allControls = new List<GameObject> { controls };
         for (int n = 1; n <= 10; n++)
         {
             GameObject stage = stages[n - 1] = Make("Level" + n, null, false);
@@ -150,6 +151,14 @@ public static class Scenes
                 ["total"] = n == 2 ? 30 : n == 4 ? 60 : 3, ["count"] = 60,
                 ["statement"] = "Level " + n + ": defeat the enemies", ["statement2"] = "Level " + n + ": keep going",
             };
+            // Level7 shows its own controls by their Canvas and hides them by switching them off.
+            if (scripts[n - 1] == typeof(Level7))
+            {
+                GameObject own = Make("controls", stage.transform);
+                own.AddComponent<Canvas>().enabled = false;
+                values["controls"] = own;
+                allControls.Add(own);
+            }
             Wire(stage.AddComponent(scripts[n - 1]), values);
         }
         Level1 level1 = stages[0].GetComponent<Level1>();
@@ -160,7 +169,7 @@ public static class Scenes
         Level5 level5 = stages[4].GetComponent<Level5>();
         level5.civil.SetActive(true);
         level5.injured.AddComponent<BoxCollider>().enabled = false;
-        var carry = Make<Carry>("carryTrigger", stages[4].transform);
+        var carry = level5.injured.AddComponent<Carry>();
         carry.button = level5.carryButon;
         carry.s = "Carry the patient";
         Wire(carry);
@@ -170,7 +179,7 @@ public static class Scenes
 
         var levels = Wire(Make<LevelManager>("LevelManager"), shared);
         levels.Levels = stages;
-        levels.controls = new[] { controls };
+        levels.controls = allControls.ToArray();
         levels.positions = stages.Select(s => s.transform).ToArray();
     }
 }

@@ -176,7 +176,7 @@ public class ComponentTests : GameTest
     [Fact]
     public void CameraTurnsWithTheMouseAndTheLockToggles()
     {
-        Stage(7);
+        Stage(3);
         Transform camera = Obj("tps").transform;
         Host.Mouse(Vector3.one, 10, 4);
         Host.Run(0.04f);

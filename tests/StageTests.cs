@@ -131,12 +131,15 @@ public class StageTests : GameTest
         Assert.DoesNotContain(Host.Objects, o => o.name == "civil");
         Assert.True(On("injured") && On("panel") && On("controls"));
         Assert.False(On("statMent"));
+        Do("enter injured");
+        Assert.False(On("carryButon") || On("marker"));
         DefeatAll();
         Assert.True(Obj("injured").GetComponent<BoxCollider>().enabled && On("statMent"));
         Do("wait 2");
         Assert.Equal("Take the pateint to hospital", Text("Statment"));
-        Do("enter carryTrigger");
+        Do("enter injured", "wait 0.9");
         Assert.True(On("carryButon") && On("marker"));
+        Assert.Equal("Carry the patient", Text("Statment"));
         Do("Level5.carry", "wait 1.1");
         Assert.Equal(0, Obj("map").GetComponent<bl_MiniMapItem>().Size);
         Assert.True(On("injuredArm") && Script<Level5>().land.enabled);
@@ -179,13 +182,14 @@ public class StageTests : GameTest
     public void Stages7To9WinAtTotalAndLoseAtNoHealth()
     {
         Stage(7);
-        Obj("controls").GetComponent<Canvas>().enabled = false;
+        Assert.True(On("panel") && On("controls"));
+        Assert.False(Enabled<Canvas>("controls"));
         Do("wait 2");
-        Assert.True(On("panel"));
         Assert.Equal("Level 7: defeat the enemies", Text("Mission"));
         Assert.True(Enabled<Canvas>("controls"));
         DefeatAll();
         Assert.Equal("3", Text("Achieved"));
+        Assert.False(On("controls"));
         Do("wait 2.1");
         Assert.True(Won);
 

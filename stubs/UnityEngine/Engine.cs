@@ -22,6 +22,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         internal static double time, realTime;
+        internal static int loads;
         // Plug-ins that run on the frame loop (tweens, agents) hook in here.
         internal static event Action Tick;
         static List<GameObject> made;
@@ -152,6 +153,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.Where(o => o.transform.parent == null && !kept.Contains(o)).ToArray()) Kill(go);
             Application.loadedLevelName = name;
+            loads++;
             Build(scenes[name]);
             // What the scene destroyed while waking is gone before its first frame.
             KillDue(-1);

@@ -19,6 +19,9 @@ namespace UnityEngine
 
         public static GameObject[] Objects { get { return Engine.objects.ToArray(); } }
 
+        // How many scenes have loaded, reloads included.
+        public static int Loads { get { return Engine.loads; } }
+
         // Input for the next frame.
         public static void Press(string button) { Input.buttons.Add(button); }
         public static void Press(KeyCode key) { Input.keys.Add(key); }
