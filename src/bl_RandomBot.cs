@@ -23,9 +23,9 @@ public class bl_RandomBot : MonoBehaviour {
     //used FixedUpdate for consistency
     void FixedUpdate()
     {
-        // A new random destination is picked only when the agent has no path, so the bot wanders
-        // from target to target.
-        if (!Agent.hasPath)
+        // A new random destination is picked only when the agent has no path and none is pending,
+        // so the bot wanders from target to target.
+        if (!Agent.hasPath && !Agent.pathPending)
         {
             RandomBot();
         }

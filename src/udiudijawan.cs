@@ -70,6 +70,7 @@ public class udiudijawan : MonoBehaviour
 	public void fly()
 	{
 		state = true;
+		vect = Vector3.zero;
 		air.enabled = true;
 		land.enabled = false;
 

@@ -171,6 +171,8 @@ public class ComponentTests : GameTest
         Assert.False(flight.air.enabled || flight.land.enabled);
         Do("on modelInarm", "udiudijawan.nofly");
         Assert.True(flight.land.enabled);
+        Do("udiudijawan.fly", "wait 2");
+        Assert.Equal(top, hero.transform.position.y);
     }
 
     [Fact]

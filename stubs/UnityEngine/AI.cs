@@ -1,5 +1,6 @@
 // Stand-in for Unity's navigation: the navmesh is the ground plane y = 0, and an agent walks
-// straight to its destination, then has no path.
+// straight to its destination, then has no path. A path is ready as soon as it is asked for, so
+// none is ever pending.
 namespace UnityEngine.AI
 {
     public struct NavMeshHit
@@ -21,6 +22,7 @@ namespace UnityEngine.AI
         public float speed = 3.5f;
         Vector3 destination;
         public bool hasPath { get; private set; }
+        public bool pathPending { get { return false; } }
 
         public bool SetDestination(Vector3 target)
         {
