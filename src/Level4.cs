@@ -25,7 +25,7 @@ public class Level4 : MonoBehaviour
     public string statement3;
     public GameObject punch, kick,miniMap,tps,animCam;
     public v_AIController health, health1;
-    bool isLevelComplete, isLevelFailed;
+    bool isTimerStarted, isLevelFailed;
     public EventSystem events;
     bool state, state2, state3,isComplete;
     void OnEnable()
@@ -86,9 +86,8 @@ public class Level4 : MonoBehaviour
         timer.SetActive(true);
         // total is used as the timer's starting value, not as a defeat target.
         Level_Timer.TempTimer = total;
-        // Despite its name, this flag marks the timer as running. FixedUpdate fails the stage only
-        // while it is true.
-        isLevelComplete = true;
+        // FixedUpdate fails the stage only while the timer is started.
+        isTimerStarted = true;
     }
     void Update()
     {
@@ -101,11 +100,11 @@ public class Level4 : MonoBehaviour
         // Uses <= 1, so the stage fails when the display reaches 1, not 0.
         if (Level_Timer.TempTimer <= 1)
         {
-            if (isLevelComplete)
+            if (isTimerStarted)
             {
                 timer.SetActive(false);
                 controls.SetActive(false);
-                isLevelComplete = false;
+                isTimerStarted = false;
                 Invoke("Failed", 2f);
             }
         }
@@ -122,7 +121,7 @@ public class Level4 : MonoBehaviour
         miniMap.GetComponent<Canvas>().enabled = false;
         controls.SetActive(false);
         // Clearing the flag here keeps a timeout from failing the stage after it is won.
-        isLevelComplete = false;
+        isTimerStarted = false;
         timer.SetActive(false);
         controls.SetActive(false);
         GameManager.Instance.LevelCompleted();

@@ -26,7 +26,7 @@ public class Level5 : MonoBehaviour
     public string statement3;
     public GameObject punch, kick,civil,injured,tps,animCam,injuredArm,miniMap,fly,carryButon,destination;
     public v_AIController health, health1;
-    bool isLevelComplete, isLevelFailed;
+    bool isLevelComplete, isTimerStarted;
     public GameObject timer;
     public EventSystem events;
     bool state, state2, state3, isComplete;
@@ -109,9 +109,8 @@ public class Level5 : MonoBehaviour
         fly.SetActive(true);
         timer.SetActive(true);
         Level_Timer.TempTimer = count;
-        // Despite its name, this flag marks that the fail checks are armed. FixedUpdate fails the
-        // stage only while it is true.
-        isLevelFailed = true;
+        // Arms the fail checks in FixedUpdate.
+        isTimerStarted = true;
     }
     // Update is called once per frame
     void Update()
@@ -131,14 +130,14 @@ public class Level5 : MonoBehaviour
     }
     void FixedUpdate()
     {
-        if (isLevelFailed)
+        if (isTimerStarted)
         {
             // The stage fails on zero health or when the timer reaches 1 or less.
             if (panther.GetComponent<vThirdPersonController>().currentHealth==0||Level_Timer.TempTimer<=1)
             {
                timer.SetActive(false);
                 controls.SetActive(false);
-                isLevelFailed = false;
+                isTimerStarted = false;
                 Invoke("Failed", 2f);
             }
         }
@@ -160,7 +159,7 @@ public class Level5 : MonoBehaviour
         timer.SetActive(false);
         controls.SetActive(false);
         // Disarms the fail check so a late timeout can't fail a won stage.
-        isLevelFailed = false;
+        isTimerStarted = false;
         GameManager.Instance.LevelCompleted();
     }
     void Failed()
