@@ -16,7 +16,7 @@ public class CameraController : MonoBehaviour
 	/// <summary>
 	/// Pending rotation on each axis. Mouse input adds to it, and Update decays it toward zero.
 	/// </summary>
-	private float _xRotation, _yYRotation;
+	private float _xRotation, _yRotation;
 
 	/// <summary>
 	/// Rotates the camera by a given ammount.
@@ -26,7 +26,7 @@ public class CameraController : MonoBehaviour
 	private void Rotate(float xMovement, float yMovement)
 	{
 		_xRotation += xMovement;
-		_yYRotation += yMovement;
+		_yRotation += yMovement;
 	}
 
 	private void Start()
@@ -38,12 +38,12 @@ public class CameraController : MonoBehaviour
 	{
 		//Lerps to create a slow down effect for the camera.
 		_xRotation = Mathf.Lerp(_xRotation, 0, _lerpRate);
-		_yYRotation = Mathf.Lerp(_yYRotation, 0, _lerpRate);
+		_yRotation = Mathf.Lerp(_yRotation, 0, _lerpRate);
 
 		// Applied every frame, so one mouse move turns into a shrinking series of rotations. With
 		// a rate of 0.5, an input of 10 gives 5, 2.5, 1.25 and so on, about 10 degrees in total. Y
 		// movement turns the z axis, negated.
-		transform.eulerAngles += new Vector3(0, _xRotation, -_yYRotation);
+		transform.eulerAngles += new Vector3(0, _xRotation, -_yRotation);
 	}
 
 	private void OnDestroy()

@@ -3,7 +3,7 @@ using UnityEngine;
 public class DamageCollider : MonoBehaviour
 {
     public float value;
-    int var;
+    int collisionCount;
 
     // Use this for initialization
     void Start()
@@ -20,7 +20,7 @@ public class DamageCollider : MonoBehaviour
     /// </summary>
     void OnCollisionEnter(Collision collision)
     {
-        var++;
-        Debug.Log(var);
+        collisionCount++;
+        Debug.Log(collisionCount);
     }
 }

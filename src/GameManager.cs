@@ -71,7 +71,7 @@ public class GameManager : MonoBehaviour {
 		print (Timer);
 	}
 
-	int a;
+	int controlIndex;
 	void Start ()
     {
 		aud = GetComponent<AudioSource>();
@@ -107,13 +107,13 @@ public class GameManager : MonoBehaviour {
 
 	public void controls()
 	{
-		// Cycles a through 0, 1, 2 and back to 0.
-		if (a == 0) {
-			a++; 
-		} else if (a == 1) {
-			a++;
-		}else if (a == 2) {
-			a = 0;
+		// Cycles controlIndex through 0, 1, 2 and back to 0.
+		if (controlIndex == 0) {
+			controlIndex++; 
+		} else if (controlIndex == 1) {
+			controlIndex++;
+		}else if (controlIndex == 2) {
+			controlIndex = 0;
 		}
 	}
 

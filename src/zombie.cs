@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class zombie : MonoBehaviour {
 
-	int var;
+	int hitCount;
 
 	public GameObject ragdoll;
 
@@ -37,11 +37,11 @@ public class zombie : MonoBehaviour {
 
 			print("aa");
 
-			var++;
+			hitCount++;
 
 			// The second counted hit swaps this object for the ragdoll at the same position,
 			// facing identity.
-			if (var == 2)
+			if (hitCount == 2)
 			{
 				print("bb");
 				Instantiate(ragdoll, transform.position, Quaternion.identity);
