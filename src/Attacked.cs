@@ -5,10 +5,10 @@ public class Attacked : MonoBehaviour
     public string s;
 
     // Use this for initialization
-    Animator struck;
+    Animator anim;
     void Start()
     {
-        struck = GetComponent<Animator>();
+        anim = GetComponent<Animator>();
     }
 
     // Update is called once per frame
@@ -23,7 +23,7 @@ public class Attacked : MonoBehaviour
     {
         if (collision.gameObject.tag == "ZAttack")
         {
-            struck.SetTrigger("Struck");
+            anim.SetTrigger("Struck");
         }
     }
 }

@@ -306,16 +306,16 @@ public class BikeSelectionMenu : MonoBehaviour
 		}
 		// Runs last so an owned bike gets its Play button back after the checks above turned it
 		// off. It reads the BikeID field, and callers pass that same value as id.
-		button ();
+		showPlayIfOwned ();
 	}
 
-	void fal ()
+	void hideButtons ()
 	{
 		BuyButton.SetActive (false);
 		PlayButton.SetActive (false);
 	}
 
-	void button ()
+	void showPlayIfOwned ()
 	{
 		if (BikeID == 0) {
 			PlayButton.SetActive (true);

@@ -31,7 +31,7 @@ public class Level4 : MonoBehaviour
     void OnEnable()
     {
         // Resets a static field on RescueFire each time this stage is enabled.
-        RescueFire.@var = 0;
+        RescueFire.var = 0;
         panther = GameObject.FindGameObjectWithTag("Player");
         panther.transform.position = transform.position;
         panther.transform.rotation = transform.rotation;
